@@ -118,10 +118,9 @@ namespace cores
                     fileListView.BeginUpdate();
                     foreach (FileInfo file in PendingFiles)
                     {
-                        // The folder is shown relative to the chosen root by cutting the root text
-                        // out of the directory name; a file directly in the root shows an empty
-                        // first column.
-                        item = new ListViewItem(file.DirectoryName.Replace(DirectoryBox.Text.ToString(), ""), 0);
+                        // The file is shown by its path relative to the chosen root, cut out of its
+                        // full name; the other handlers join it back onto the root.
+                        item = new ListViewItem(file.FullName.Replace(DirectoryBox.Text.ToString(), ""), 0);
                         item.SubItems.Add(FormatSize(file.Length));
                         item.SubItems.Add("");
                         item.SubItems.Add("");

@@ -40,7 +40,7 @@ namespace cores
                     }
                     // The detected encoding, with UTF-8 as the fallback, is used for both the read
                     // and the write-back, so the rewritten file keeps its original encoding.
-                    Encoding encoding = GetFileEncoding(file.FullName, Encoding.GetEncoding("UTF-8"));
+                    Encoding encoding = (Encoding)GetTextFileEncoding(file.FullName, Encoding.GetEncoding("UTF-8"));
                     // The original size must be read before any branch overwrites the file. Both
                     // target and file point at the same path.
                     long originalSize = target.Length;
@@ -238,7 +238,7 @@ namespace cores
 
         private void SaveSettingsOnClose(object sender, FormClosingEventArgs e)
         {
-            Properties.Settings.Default.SavedWindowState = (int)WindowState;
+            Properties.Settings.Default.WindowState = (int)WindowState;
             // Position and size are stored only in the normal state, so a maximized or minimized
             // window does not overwrite the restore bounds. The window state itself is always
             // saved.

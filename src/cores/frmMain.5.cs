@@ -715,6 +715,23 @@ namespace cores
             /// Holds the subscribers for the combo's mouse down events.
             /// </summary>
             private MouseEventHandler mouseDownHandler;
+
+            public event MouseEventHandler MouseDown
+            {
+                add { mouseDownHandler += value; }
+                remove { mouseDownHandler -= value; }
+            }
+
+            protected override void WndProc(ref Message m)
+            {
+                // WM_LBUTTONDOWN carries the point as x in the low word and y in the high word.
+                if (m.Msg == 0x0201 && mouseDownHandler != null)
+                {
+                    int point = (int)m.LParam.ToInt64();
+                    mouseDownHandler(this, new MouseEventArgs(MouseButtons.Left, 1, (short)(point & 0xFFFF), (short)(point >> 16), 0));
+                }
+                base.WndProc(ref m);
+            }
         }
     }
 }

@@ -16,6 +16,53 @@ namespace cores
 {
 	public partial class frmMain : Form
 	{
+		public static frmMain gfrmMainDlg;
+		private string AboaVbnn8O;
+		private int HteapR3p8o;
+		private List<FileInfo> PendingFiles;
+		private NativeCombo ComboHost;
+		private Dictionary<int, Rectangle> RowBounds;
+		private IntPtr editHandle;
+		private bool initialized;
+		private int selectedIndex;
+
+		public delegate void MessageCallback(string message);
+
+		public delegate int CompressDelegate(string path);
+
+		[DllImport("kernel32.dll")]
+		private static extern IntPtr LoadLibrary(string path);
+
+		[DllImport("kernel32.dll")]
+		private static extern IntPtr GetProcAddress(IntPtr module, string name);
+
+		[DllImport("kernel32.dll")]
+		private static extern bool FreeLibrary(IntPtr module);
+
+		[DllImport("user32.dll")]
+		private static extern bool GetComboBoxInfo(IntPtr comboHandle, out ComboBoxInfo info);
+
+		/// <summary>
+		/// Windows' COMBOBOXINFO: Index is its size field, Parent the drop-down list's window.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential)]
+		private struct ComboBoxInfo
+		{
+			public int Index;
+			public Rect Item;
+			public Rect Button;
+			public int ButtonState;
+			public IntPtr Combo;
+			public IntPtr Edit;
+			public IntPtr Parent;
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		private struct Rect
+		{
+			public int Left, Top, Right, Bottom;
+		}
+
 		public frmMain()
 		{
 			AboaVbnn8O = "";
