@@ -124,9 +124,9 @@ namespace cores
 				ImageCodecInfo encoder = null;
 				for (int index = 0; index < imageDecoders.Length; index++)
 				{
-					// Takes the first codec whose MIME type contains "JPEG". If none is found or
-					// saving fails, the method returns false.
-					if (imageDecoders[index].MimeType.IndexOf("JPEG") != -1)
+					// Takes the first codec whose description is "JPEG". If none is found or saving fails, the
+					// method returns false.
+					if (imageDecoders[index].FormatDescription == "JPEG")
 					{
 						encoder = imageDecoders[index];
 						break;
@@ -187,7 +187,6 @@ namespace cores
 						item.SubItems[1].Text = FormatSize(target.Length);
 						Encoding encoding = Encoding.GetEncoding("UTF-8");
 						long originalSize = target.Length;
-						totalBefore += originalSize;
 						bool supported = true;
 						string outputPath = "";
 						// Every file, images included, is read as UTF-8 text first; a read failure
@@ -277,6 +276,7 @@ namespace cores
 							// The displayed and totalled size is always re-read from disk, so any
 							// size computed earlier in a branch is replaced here.
 							resultSize = compressedSize = outputInfo.Length;
+							totalBefore += originalSize;
 							totalAfter += compressedSize;
 							float ratio;
 							// An empty file would divide by zero, so it reports 0%.

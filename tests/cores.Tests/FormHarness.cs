@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,8 @@ namespace cores.Tests
         public readonly List<string> Messages = new List<string>();
         public frmMain Form;
         private readonly string savedPubDir;
+        private string savedPath;
+        private string coimg;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
         static FormHarness()
@@ -70,6 +73,31 @@ namespace cores.Tests
             return Application.OpenForms.Cast<Form>().ToArray();
         }
 
+        /// <summary>
+        /// Puts coimg.dll where the code loads it, beside the test host, until Dispose.
+        /// </summary>
+        public void UseCoimg()
+        {
+            coimg = Path.Combine(Application.StartupPath, "coimg.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "coimg.dll"), coimg);
+        }
+
+        /// <summary>
+        /// Puts a program of that name first on PATH that records its arguments; gives the file
+        /// they go to.
+        /// </summary>
+        public string FakeProgram(string name)
+        {
+            string path = Write("bin/" + name, "#!/bin/sh\nprintf '%s' \"$*\" > \"$0.args\"\n");
+            Process.Start("chmod", "+x " + path).WaitForExit();
+            if (savedPath == null)
+            {
+                savedPath = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(path) + Path.PathSeparator + savedPath);
+            }
+            return path + ".args";
+        }
+
         /// <summary>Writes a file under Root and gives its full path.</summary>
         public string Write(string relative, string text)
         {
@@ -108,6 +136,22 @@ namespace cores.Tests
         public T Field<T>(string name)
         {
             return (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        /// <summary>Raises a control's event through its protected On... method, as Windows Forms does.</summary>
+        public static void Raise(object control, string onEvent, EventArgs e)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        public string[] Rows(int column)
+        {
+            return List.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
+        }
+
+        public ListViewItem Row(string name)
+        {
+            return List.Items.Cast<ListViewItem>().Single(i => i.Text.EndsWith(name));
         }
 
         public ListView List { get { return Field<ListView>("fileListView"); } }
@@ -153,6 +197,14 @@ namespace cores.Tests
                 open.Dispose();
             }
             File.Delete(PubDirFile);
+            if (coimg != null)
+            {
+                File.Delete(coimg);
+            }
+            if (savedPath != null)
+            {
+                Environment.SetEnvironmentVariable("PATH", savedPath);
+            }
             if (File.Exists(savedPubDir))
             {
                 File.Move(savedPubDir, PubDirFile);
