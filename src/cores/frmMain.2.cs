@@ -253,9 +253,8 @@ namespace cores
         {
             if (fileListView.SelectedItems.Count > 0)
             {
-                // PendingFiles and the list rows are filled in the same order, so the row index is
-                // also the list index; the entry must be removed before the row, while
-                // SelectedItems[0] still refers to it.
+                // PendingFiles only keeps the rows' count, which DealData walks; the entry must be
+                // removed before the row, while SelectedItems[0] still refers to it.
                 PendingFiles.RemoveAt(fileListView.SelectedItems[0].Index);
                 fileListView.Items.Remove(fileListView.SelectedItems[0]);
                 StatusLabel.Text = "从列表中删除操作成功！";

@@ -228,9 +228,8 @@ namespace cores
             int index = fileListView.SelectedItems[0].Index;
             string path = DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text.ToString();
             File.Delete(path);
-            // PendingFiles is kept parallel to the list rows. It must be trimmed at the selected
-            // index before the row is removed, because removing the row first would change
-            // SelectedItems[0].
+            // PendingFiles keeps the rows' count. It must be trimmed at the selected index before
+            // the row is removed, because removing the row first would change SelectedItems[0].
             PendingFiles.RemoveAt(fileListView.SelectedItems[0].Index);
             fileListView.Items.Remove(fileListView.SelectedItems[0]);
             StatusLabel.Text = "删除文件成功！文件路径：" + path;

@@ -155,8 +155,8 @@ namespace cores
 			long totalAfter = 0L;
 			try
 			{
-				// The list is checked here but the loop walks PendingFiles, so both must hold the
-				// same files in the same order for row index to match file index.
+				// Each row's file is joined from the root and the row's own text, so a sorted list
+				// still pairs every row with its file; PendingFiles only keeps the rows' count.
 				if (fileListView.Items.Count == 0)
 				{
 					SetControlsEnabled(true);
@@ -174,7 +174,7 @@ namespace cores
 					try
 					{
 						long resultSize = 0L;
-						FileInfo fileInfo = PendingFiles[index];
+						FileInfo fileInfo = new FileInfo(DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text);
 						int current = index + 1;
 						StatusLabel.Text = "共有 " + PendingFiles.Count.ToString() + " 个文件！正处理第 " + current.ToString() + " 个文件...   " + fileListView.Items[index].SubItems[0].Text;
 						FileInfo target = new FileInfo(fileInfo.FullName);

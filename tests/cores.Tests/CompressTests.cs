@@ -76,6 +76,31 @@ namespace cores.Tests
         }
 
         [Fact]
+        public void AfterASortAndARemoveCompressAllWorksOnTheRowsFiles()
+        {
+            using (FormHarness h = new FormHarness())
+            {
+                string js = h.Write("a.js", Script);
+                h.Write("c.txt", "plain text");
+                string css = h.Write("sub/b.css", "p  {  margin : 0 ;  }  ");
+                h.Start();
+                h.Choose(h.Root);
+                FormHarness.Raise(h.List, "OnColumnClick", new ColumnClickEventArgs(0));
+                FormHarness.Raise(h.List, "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(new[] { "b.css", "c.txt", "a.js" }, h.Rows(0).Select(Path.GetFileName));
+                h.Row("a.js").Selected = true;
+                h.Field<ToolStripMenuItem>("CblaRk8pgv").PerformClick();
+
+                CompressAll(h);
+
+                Assert.Equal(Script, File.ReadAllText(js));
+                Assert.Equal("p{margin:0}", File.ReadAllText(css));
+                Assert.Equal(new[] { "23 字节", "14 字节", "9 字节", "39.13%", "成功完成" }, h.Row("b.css").SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text));
+                Assert.Equal("不支持类型", h.Row("c.txt").SubItems[5].Text);
+            }
+        }
+
+        [Fact]
         public void CompressSelectedFileKeepsItsEncoding()
         {
             using (FormHarness h = new FormHarness())
