@@ -7,8 +7,7 @@ namespace Yahoo.Yui.Compressor
 {
     public enum CompressionType
     {
-        Standard,
-        None
+        Standard
     }
 
     public abstract class Compressor
@@ -17,10 +16,6 @@ namespace Yahoo.Yui.Compressor
 
         public string Compress(string source)
         {
-            if (CompressionType == CompressionType.None)
-            {
-                return source;
-            }
             UglifyResult result = Minify(source);
             // Source that does not parse throws, as the compressor it stands in for does.
             if (result.HasErrors)
