@@ -41,8 +41,11 @@ namespace cores
                 {
                     // The popup is repositioned whenever the owner moves or resizes, so it stays
                     // anchored while it is shown.
-                    owner.LocationChanged += (s, e) => PositionNearParentMiddle();
-                    owner.SizeChanged += (s, e) => PositionNearParentMiddle();
+                    EventHandler follow = (s, e) => PositionNearParentMiddle();
+                    owner.LocationChanged += follow;
+                    owner.SizeChanged += follow;
+                    // Once closed, the popup stops following the owner.
+                    this.FormClosed += (s, e) => { owner.LocationChanged -= follow; owner.SizeChanged -= follow; };
                 }
 
                 timer = new Timer();
@@ -82,7 +85,7 @@ namespace cores
 				{
 					Rectangle workingArea = Screen.GetWorkingArea(this);
 					int x = workingArea.X + (workingArea.Width - this.Width) / 2;
-					int y = workingArea.Height - this.Height - 45;
+					int y = workingArea.Bottom - this.Height - 45;
 					this.Location = new Point(x, y);
 				}
 		}
@@ -102,12 +105,12 @@ namespace cores
 				g.Clear(BackColor);
 				radius = 5;
 				alpha = 200;
-				// Without an owner, the corners are rounder and the dark fill is almost fully
-				// transparent (alpha 10 instead of 200).
+				// Without an owner, the corners are rounder; the fill stays as dark, so the white
+				// text shows on it.
 				if (owner == null)
 				{
 					radius = 15;
-					alpha = 10;
+					alpha = 200;
 				}
 
 				// Width - 1 and Height - 1 keep the right and bottom edges inside the client area.

@@ -73,8 +73,9 @@ namespace cores
                         try
                         {
                             // The native library is loaded for each image and freed after the
-                            // call. Any exception here is swallowed, so the item still ends up
-                            // reported as done, with its size read back from disk.
+                            // call. A missing library or entry point, or a negative size from
+                            // Compress, is passed on to the outer catch, which marks the item as
+                            // an error.
                             IntPtr hModule = LoadLibrary(Application.StartupPath + "\\coimg.dll");
                             IntPtr procAddress = GetProcAddress(hModule, "Compress");
                             CompressDelegate compress = (CompressDelegate)Marshal.GetDelegateForFunctionPointer(procAddress, typeof(CompressDelegate));
@@ -84,9 +85,14 @@ namespace cores
                                 FreeLibrary(hModule);
                             }
                             hModule = IntPtr.Zero;
+                            if (compressedSize < 0)
+                            {
+                                throw new Exception("图片压缩失败！");
+                            }
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                     else if (extension == ".png")
@@ -102,9 +108,14 @@ namespace cores
                                 FreeLibrary(hModule);
                             }
                             hModule = IntPtr.Zero;
+                            if (compressedSize < 0)
+                            {
+                                throw new Exception("图片压缩失败！");
+                            }
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                     else if (extension == ".html" || extension == ".htm" || extension == ".asp" || extension == ".aspx" || extension == ".php" || extension == ".jsp" || extension == ".asmx" || extension == ".ascx")
@@ -238,15 +249,15 @@ namespace cores
         private void SaveSettingsOnClose(object sender, FormClosingEventArgs e)
         {
             Properties.Settings.Default.WindowState = (int)WindowState;
+            Properties.Settings.Default.PubDir = DirectoryBox.Text;
             // Position and size are stored only in the normal state, so a maximized or minimized
-            // window does not overwrite the restore bounds. The window state itself is always
-            // saved.
+            // window does not overwrite the restore bounds. The window state and the folder are
+            // always saved.
             if (WindowState == FormWindowState.Normal)
             {
                 Properties.Settings.Default.WindowLocation = this.Location;
                 Properties.Settings.Default.WindowSize = new Size(this.Size.Width, this.Size.Height);
                 Properties.Settings.Default.IsSaved = true;
-                Properties.Settings.Default.PubDir = DirectoryBox.Text;
             }
             Properties.Settings.Default.Save();
         }

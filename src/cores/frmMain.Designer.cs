@@ -24,11 +24,14 @@ namespace cores
                 b.Graphics.FillRectangle(gr, rect);
                 pen = new Pen(Color.FromArgb(229, 195, 101));
                 b.Graphics.DrawRectangle(pen, rect);
+                gr.Dispose();
+                pen.Dispose();
             }
             else
             {
                 brush = new SolidBrush(Color.FromArgb(255, 255, 255));
                 b.Graphics.FillRectangle(brush, b.Bounds);
+                brush.Dispose();
             }
 
             if (b.Index < 0)
@@ -51,7 +54,10 @@ namespace cores
             text = DirectoryBox.Items[b.Index].ToString();
             StringFormat format = new StringFormat();
             format.LineAlignment = StringAlignment.Center;
-            b.Graphics.DrawString(text, new Font("Microsoft Yahei", 12.0f), Brushes.Black, textRect, format);
+            Font font = new Font("Microsoft Yahei", 12.0f);
+            b.Graphics.DrawString(text, font, Brushes.Black, textRect, format);
+            font.Dispose();
+            format.Dispose();
         }
 
         void IgnoreMouse(object a, MouseEventArgs b) {

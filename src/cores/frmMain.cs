@@ -70,8 +70,8 @@ namespace cores
 			ComboHost = new NativeCombo();
 			RowBounds = new Dictionary<int, Rectangle>();
 			InitializeComponent();
-			// Lets DealData update controls directly from its worker thread; only the final
-			// message box is marshalled through Invoke.
+			// The check stays off as before; DealData's worker thread hands each read and update
+			// of a control to the UI thread through Invoke.
 			CheckForIllegalCrossThreadCalls = false;
 			DirectoryBox.SelectedIndexChanged += InitializeEditHandle;
 		}
@@ -159,32 +159,43 @@ namespace cores
 				// still pairs every row with its file; PendingFiles only keeps the rows' count.
 				if (fileListView.Items.Count == 0)
 				{
-					SetControlsEnabled(true);
+					Invoke((MethodInvoker)delegate { SetControlsEnabled(true); });
 					return;
 				}
-				progressBar.Visible = true;
-				// Keeps Maximum at least 1 so the range stays valid for zero or one file; Value
-				// then rises by one per file processed.
-				progressBar.Maximum = ((PendingFiles.Count <= 1) ? 1 : PendingFiles.Count);
-				progressBar.Minimum = 0;
-				progressBar.Value = 0;
+				Invoke((MethodInvoker)delegate
+				{
+					progressBar.Visible = true;
+					// Keeps Maximum at least 1 so the range stays valid for zero or one file; Value
+					// then rises by one per file processed.
+					progressBar.Maximum = ((PendingFiles.Count <= 1) ? 1 : PendingFiles.Count);
+					progressBar.Minimum = 0;
+					progressBar.Value = 0;
+				});
 				int errorCount = 0;
 				for (int index = 0; index < PendingFiles.Count; index++)
 				{
 					try
 					{
 						long resultSize = 0L;
-						FileInfo fileInfo = new FileInfo(DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text);
-						int current = index + 1;
-						StatusLabel.Text = "共有 " + PendingFiles.Count.ToString() + " 个文件！正处理第 " + current.ToString() + " 个文件...   " + fileListView.Items[index].SubItems[0].Text;
+						FileInfo fileInfo = null;
+						ListViewItem item = null;
+						Invoke((MethodInvoker)delegate
+						{
+							fileInfo = new FileInfo(DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text);
+							int current = index + 1;
+							StatusLabel.Text = "共有 " + PendingFiles.Count.ToString() + " 个文件！正处理第 " + current.ToString() + " 个文件...   " + fileListView.Items[index].SubItems[0].Text;
+						});
 						FileInfo target = new FileInfo(fileInfo.FullName);
 						if (!Directory.Exists(target.DirectoryName))
 						{
 							Directory.CreateDirectory(target.DirectoryName);
 						}
-						ListViewItem item = fileListView.Items[index];
-						item.SubItems[5].Text = "正在处理...";
-						item.SubItems[1].Text = FormatSize(target.Length);
+						Invoke((MethodInvoker)delegate
+						{
+							item = fileListView.Items[index];
+							item.SubItems[5].Text = "正在处理...";
+							item.SubItems[1].Text = FormatSize(target.Length);
+						});
 						Encoding encoding = Encoding.GetEncoding("UTF-8");
 						long originalSize = target.Length;
 						bool supported = true;
@@ -218,9 +229,9 @@ namespace cores
 						{
 							try
 							{
-								// The native library is loaded and freed once per image; any
-								// failure is swallowed and the row still reports whatever size is
-								// now on disk.
+								// The native library is loaded and freed once per image; a missing
+								// library or entry point, or a negative size from Compress, is
+								// passed on to the row's catch, which marks the row as an error.
 								IntPtr library = LoadLibrary(Application.StartupPath + "\\coimg.dll");
 								IntPtr address = GetProcAddress(library, "Compress");
 								CompressDelegate compress = (CompressDelegate)Marshal.GetDelegateForFunctionPointer(address, typeof(CompressDelegate));
@@ -229,9 +240,14 @@ namespace cores
 								{
 									FreeLibrary(library);
 								}
+								if (resultSize < 0)
+								{
+									throw new Exception("图片压缩失败！");
+								}
 							}
 							catch (Exception)
 							{
+								throw;
 							}
 							outputPath = fileInfo.FullName;
 						}
@@ -247,9 +263,14 @@ namespace cores
 								{
 									FreeLibrary(library);
 								}
+								if (resultSize < 0)
+								{
+									throw new Exception("图片压缩失败！");
+								}
 							}
 							catch (Exception)
 							{
+								throw;
 							}
 							outputPath = fileInfo.FullName;
 						}
@@ -290,44 +311,56 @@ namespace cores
 							{
 								ratio = 0f;
 							}
-							item.ForeColor = Color.Green;
-							item.SubItems[5].Text = "成功完成";
-							item.SubItems[2].Text = FormatSize(resultSize);
-							item.SubItems[3].Text = FormatSize(originalSize - compressedSize);
-							item.SubItems[4].Text = ratio.ToString("#0.00") + "%";
+							Invoke((MethodInvoker)delegate
+							{
+								item.ForeColor = Color.Green;
+								item.SubItems[5].Text = "成功完成";
+								item.SubItems[2].Text = FormatSize(resultSize);
+								item.SubItems[3].Text = FormatSize(originalSize - compressedSize);
+								item.SubItems[4].Text = ratio.ToString("#0.00") + "%";
+							});
 						}
 						else
 						{
-							item.ForeColor = Color.Red;
-							item.SubItems[2].Text = "0 字节";
-							item.SubItems[3].Text = "0 字节";
-							item.SubItems[4].Text = "0.00%";
-							item.SubItems[5].Text = "不支持类型";
+							Invoke((MethodInvoker)delegate
+							{
+								item.ForeColor = Color.Red;
+								item.SubItems[2].Text = "0 字节";
+								item.SubItems[3].Text = "0 字节";
+								item.SubItems[4].Text = "0.00%";
+								item.SubItems[5].Text = "不支持类型";
+							});
 						}
 					}
 					catch (Exception ex)
 					{
 						// A failure marks only this row and the loop moves on, so one bad file
 						// never stops the batch.
-						ListViewItem failedItem = fileListView.Items[index];
-						failedItem.ForeColor = Color.Red;
-						failedItem.SubItems[2].Text = "0 字节";
-						failedItem.SubItems[3].Text = "0 字节";
-						failedItem.SubItems[4].Text = "0.00%";
-						failedItem.SubItems[5].Text = "错误:" + ex.Message + ex.StackTrace;
+						Invoke((MethodInvoker)delegate
+						{
+							ListViewItem failedItem = fileListView.Items[index];
+							failedItem.ForeColor = Color.Red;
+							failedItem.SubItems[2].Text = "0 字节";
+							failedItem.SubItems[3].Text = "0 字节";
+							failedItem.SubItems[4].Text = "0.00%";
+							failedItem.SubItems[5].Text = "错误:" + ex.Message + ex.StackTrace;
+						});
 						errorCount++;
 					}
-					// Scrolls one row ahead so the next file to be processed is visible; the last
-					// row scrolls to itself.
-					if (index != PendingFiles.Count - 1)
+					Invoke((MethodInvoker)delegate
 					{
-						fileListView.EnsureVisible(index + 1);
-					}
-					else
-					{
-						fileListView.EnsureVisible(index);
-					}
-					progressBar.Value = progressBar.Value + 1;
+						// Scrolls one row ahead so the next file to be processed is visible; the last
+						// row scrolls to itself.
+						if (index != PendingFiles.Count - 1)
+						{
+							fileListView.EnsureVisible(index + 1);
+						}
+						else
+						{
+							fileListView.EnsureVisible(index);
+						}
+						progressBar.Value = progressBar.Value + 1;
+					});
 				}
 			}
 			catch (Exception)
@@ -335,10 +368,13 @@ namespace cores
 			}
 			// The totals count only files that completed in a supported branch; failed rows add to
 			// neither total.
-			StatusLabel.Text = "压缩成功完成！ 压缩前共 " + FormatSize(totalBefore) + " 压缩后共 " + FormatSize(totalAfter) + "  总共压缩了 " + FormatSize(totalBefore - totalAfter);
-			// Controls are re-enabled on every path, including an empty list or an outer
-			// exception.
-			SetControlsEnabled(true);
+			Invoke((MethodInvoker)delegate
+			{
+				StatusLabel.Text = "压缩成功完成！ 压缩前共 " + FormatSize(totalBefore) + " 压缩后共 " + FormatSize(totalAfter) + "  总共压缩了 " + FormatSize(totalBefore - totalAfter);
+				// Controls are re-enabled on every path, including an empty list or an outer
+				// exception.
+				SetControlsEnabled(true);
+			});
 			string text = "资源压缩完成！";
 			Invoke(new MessageCallback(ShowMessage), new object[1] { text });
 		}

@@ -1,4 +1,4 @@
-/* Stand-in for coimg.dll: Compress recompresses a JPEG or PNG in place with MagickWand, returning its new size. */
+/* Stand-in for coimg.dll: Compress recompresses a JPEG or PNG in place with MagickWand, returning its new size, or -1 when it fails. */
 #include <sys/stat.h>
 #include <wand/MagickWand.h>
 

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,12 +32,18 @@ namespace cores.Tests
                 string text = h.Write("d.txt", "plain text");
                 h.Start();
                 h.Choose(h.Root);
-                bool runWhileBusy = true;
-                h.Field<Label>("StatusLabel").TextChanged += delegate { runWhileBusy &= h.Field<ToolStripButton>("RunButton").Enabled; };
+                bool runWhileBusy = true, onUiThread = true;
+                int ui = Thread.CurrentThread.ManagedThreadId;
+                h.Field<Label>("StatusLabel").TextChanged += delegate
+                {
+                    runWhileBusy &= h.Field<ToolStripButton>("RunButton").Enabled;
+                    onUiThread &= Thread.CurrentThread.ManagedThreadId == ui;
+                };
 
                 CompressAll(h);
 
                 Assert.False(runWhileBusy);
+                Assert.True(onUiThread);
                 Assert.True(h.Field<ToolStripButton>("RunButton").Enabled);
                 Assert.Equal("function add(n,t){return n+t}", File.ReadAllText(js));
                 Assert.Equal("body{color:#f00}", File.ReadAllText(css));

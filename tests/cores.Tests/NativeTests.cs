@@ -87,6 +87,29 @@ namespace cores.Tests
         }
 
         [Fact]
+        public void ImageTheLibraryFailsOnOrCannotReachIsAnErrorRow()
+        {
+            using (FormHarness h = new FormHarness())
+            {
+                h.Write("broken.jpg", "not an image");
+                MakeImage(h, "b.png", ImageFormat.Png);
+                h.Start();
+                h.Choose(h.Root);
+                h.Row("b.png").Selected = true;
+
+                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+
+                Assert.StartsWith("错误:", h.Row("b.png").SubItems[5].Text);
+                h.UseCoimg();
+                h.Row("broken.jpg").Selected = true;
+                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+
+                Assert.Equal("错误:图片压缩失败！", h.Row("broken.jpg").SubItems[5].Text);
+                Assert.Equal(Color.Red, h.Row("broken.jpg").ForeColor);
+            }
+        }
+
+        [Fact]
         public void DoubleClickOpensAScriptInNotepad()
         {
             using (FormHarness h = new FormHarness())

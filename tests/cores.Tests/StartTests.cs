@@ -28,6 +28,13 @@ namespace cores.Tests
 
                 Assert.Equal("兰陵资源压缩优化工具1.0 免费版", form.Text);
                 Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is PopupForm);
+                using (PopupForm alone = new PopupForm(null))
+                using (Bitmap bitmap = new Bitmap(alone.Width, alone.Height))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    FormHarness.Raise(alone, "OnPaint", new PaintEventArgs(g, alone.ClientRectangle));
+                    Assert.True(bitmap.GetPixel(alone.Width / 2, 4).GetBrightness() < 0.5f);
+                }
                 Assert.Equal(new Point(40, 30), form.Location);
                 Assert.Equal(new Size(700, 450), form.Size);
                 Assert.Equal(new[] { h.Root, site }, h.Folders.Items.Cast<object>().Select(i => i.ToString()));
