@@ -122,11 +122,11 @@ namespace cores
 				fontSize = 13;
 
 				using (Font font = new Font("微软雅黑", fontSize, FontStyle.Regular))
-				using (SolidBrush shadowBrush = new SolidBrush(Color.White))
+				using (SolidBrush textBrush = new SolidBrush(Color.White))
 				{
 					SizeF size = g.MeasureString(text, font);
 					PointF pt = new PointF((this.Width - size.Width) / 2, (this.Height - size.Height) / 2);
-					g.DrawString(text, font, shadowBrush, pt);
+					g.DrawString(text, font, textBrush, pt);
 				}
 			}
 

@@ -10,71 +10,71 @@ namespace cores
 {
     public partial class frmMain
     {
-        void DrawComboItem(object a, DrawItemEventArgs b) {
+        void DrawComboItem(object sender, DrawItemEventArgs e) {
             string text;
-            Rectangle pointIcon;
+            Rectangle iconRect;
             Rectangle rect;
             Pen pen;
             SolidBrush brush;
 
-            if ((b.State & DrawItemState.Selected) != 0)
+            if ((e.State & DrawItemState.Selected) != 0)
             {
-                LinearGradientBrush gr = new LinearGradientBrush(b.Bounds, Color.FromArgb(255, 251, 237), Color.FromArgb(255, 236, 181), LinearGradientMode.Vertical);
-                rect = new Rectangle(0, b.Bounds.Y, b.Bounds.Width, b.Bounds.Height - 2);
-                b.Graphics.FillRectangle(gr, rect);
+                LinearGradientBrush gradient = new LinearGradientBrush(e.Bounds, Color.FromArgb(255, 251, 237), Color.FromArgb(255, 236, 181), LinearGradientMode.Vertical);
+                rect = new Rectangle(0, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 2);
+                e.Graphics.FillRectangle(gradient, rect);
                 pen = new Pen(Color.FromArgb(229, 195, 101));
-                b.Graphics.DrawRectangle(pen, rect);
-                gr.Dispose();
+                e.Graphics.DrawRectangle(pen, rect);
+                gradient.Dispose();
                 pen.Dispose();
             }
             else
             {
                 brush = new SolidBrush(Color.FromArgb(255, 255, 255));
-                b.Graphics.FillRectangle(brush, b.Bounds);
+                e.Graphics.FillRectangle(brush, e.Bounds);
                 brush.Dispose();
             }
 
-            if (b.Index < 0)
+            if (e.Index < 0)
             {
                 return;
             }
 
-            var ii = (ComBoItem)DirectoryBox.Items[b.Index];
-            Image img = ii.Img;
-            pointIcon = new Rectangle(b.Bounds.Width - 32, b.Bounds.Y, 32, 32);
+            var item = (ComBoItem)DirectoryBox.Items[e.Index];
+            Image img = item.Img;
+            iconRect = new Rectangle(e.Bounds.Width - 32, e.Bounds.Y, 32, 32);
 
-            RowBounds[b.Index] = pointIcon;
+            IconBounds[e.Index] = iconRect;
 
-            if (img != null && (b.State & DrawItemState.Selected) != 0)
+            if (img != null && (e.State & DrawItemState.Selected) != 0)
             {
-                b.Graphics.DrawImage(img, pointIcon);
+                e.Graphics.DrawImage(img, iconRect);
             }
 
-            Rectangle textRect = new Rectangle(10, pointIcon.Y, b.Bounds.Width - pointIcon.Width, b.Bounds.Height + 2);
-            text = DirectoryBox.Items[b.Index].ToString();
+            Rectangle textRect = new Rectangle(10, iconRect.Y, e.Bounds.Width - iconRect.Width, e.Bounds.Height + 2);
+            text = DirectoryBox.Items[e.Index].ToString();
             StringFormat format = new StringFormat();
             format.LineAlignment = StringAlignment.Center;
             Font font = new Font("Microsoft Yahei", 12.0f);
-            b.Graphics.DrawString(text, font, Brushes.Black, textRect, format);
+            e.Graphics.DrawString(text, font, Brushes.Black, textRect, format);
             font.Dispose();
             format.Dispose();
         }
 
-        void IgnoreMouse(object a, MouseEventArgs b) {
+        void IgnoreMouse(object sender, MouseEventArgs e) {
         }
 
-        void SelectItemAtMouse(object a, MouseEventArgs b) {
+        void RemoveItemAtMouse(object sender, MouseEventArgs e) {
             if (this.DirectoryBox.Items.Count <= 0)
             {
                 return;
             }
-            foreach (var i in this.RowBounds)
+            foreach (var i in this.IconBounds)
             {
-                Rectangle pointRect = i.Value;
-                if (pointRect.Contains(b.Location))
+                Rectangle iconRect = i.Value;
+                if (iconRect.Contains(e.Location))
                 {
                     string text = this.DirectoryBox.Items[i.Key].ToString();
-                    AddDirectoryToHistory(text);
+                    RemoveDirectoryFromHistory(text);
                     LoadPublishedDirectories();
                     this.DirectoryBox.DroppedDown = false;
                     return;
@@ -82,37 +82,37 @@ namespace cores
             }
         }
 
-        void InitializeHook(object a, EventArgs b) {
+        void InitializeHook(object sender, EventArgs e) {
             if (initialized == false)
             {
-                ComboHost.MouseDown += new MouseEventHandler(SelectItemAtMouse);
-                ComboHost.AssignHandle(editHandle);
+                ComboHost.MouseDown += new MouseEventHandler(RemoveItemAtMouse);
+                ComboHost.AssignHandle(listHandle);
                 initialized = true;
             }
         }
 
-        void OpenSelectedFile(object a, EventArgs b) {
+        void OpenSelectedFile(object sender, EventArgs e) {
             System.IO.FileInfo fileInfo;
-            string STATIC_PREFIX;
+            string path;
             if (this.fileListView.SelectedItems.Count > 0)
             {
-                STATIC_PREFIX = this.DirectoryBox.Text + "\\" + this.fileListView.SelectedItems[0].SubItems[0].Text.ToString();
+                path = this.DirectoryBox.Text + "\\" + this.fileListView.SelectedItems[0].SubItems[0].Text.ToString();
 
-                fileInfo = new FileInfo(STATIC_PREFIX);
+                fileInfo = new FileInfo(path);
                 if (fileInfo.Extension.ToLower() == ".css" || fileInfo.Extension.ToLower() == ".js")
                 {
-                    Process.Start("notepad.exe", "\"" + STATIC_PREFIX + "\"");
+                    Process.Start("notepad.exe", "\"" + path + "\"");
                     return;
                 }
 
-                Process.Start(STATIC_PREFIX);
+                Process.Start(path);
             }
         }
 
-        void HandleColumnClick(object a, ColumnClickEventArgs b) {
-            if (b.Column != selectedIndex)
+        void HandleColumnClick(object sender, ColumnClickEventArgs e) {
+            if (e.Column != sortColumn)
             {
-                selectedIndex = b.Column;
+                sortColumn = e.Column;
                 this.fileListView.Sorting = System.Windows.Forms.SortOrder.Ascending;
             }
             else
@@ -134,11 +134,11 @@ namespace cores
             this.fileListView.Sort();
             // Set the ListViewItemSorter property to a new ListViewItemComparer
             // object.
-            this.fileListView.ListViewItemSorter = new ListViewItemComparer(b.Column,
+            this.fileListView.ListViewItemSorter = new ListViewItemComparer(e.Column,
                                                               this.fileListView.Sorting);
         }
 
-        void ShowInExplorer(object a, EventArgs b) {
+        void ShowInExplorer(object sender, EventArgs e) {
             if (this.fileListView.SelectedItems.Count > 0)
             {
                 int index = this.fileListView.SelectedItems[0].Index;
@@ -147,16 +147,16 @@ namespace cores
                 {
                     text = text.Substring(1, text.Length - 1);
                 }
-                string text2 = this.DirectoryBox.Text.ToString();
-                if (text2.Substring(text2.Length - 1, 1) == "\\")
+                string folder = this.DirectoryBox.Text.ToString();
+                if (folder.Substring(folder.Length - 1, 1) == "\\")
                 {
-                    text2 = text2.Substring(0, text2.Length - 1);
+                    folder = folder.Substring(0, folder.Length - 1);
                 }
-                string path = string.Format("{0}\\{1}", text2, text);
+                string path = string.Format("{0}\\{1}", folder, text);
                 Process process = new Process();
-                ProcessStartInfo info2 = new ProcessStartInfo("Explorer.exe");
-                info2.Arguments = "/e,/select,\"" + path + "\"";
-                process.StartInfo = info2;
+                ProcessStartInfo startInfo = new ProcessStartInfo("Explorer.exe");
+                startInfo.Arguments = "/e,/select,\"" + path + "\"";
+                process.StartInfo = startInfo;
                 try
                 {
                     process.Start();
@@ -177,13 +177,13 @@ namespace cores
         private Label StatusLabel;
         private FolderBrowserDialog folderBrowser;
         private ContextMenuStrip fileListMenu;
-        private ToolStripMenuItem AddFilesMenuItem;
-        private ToolStripMenuItem E6FitmrI1;
-        private ToolStripMenuItem OptionsMenuItem;
-        private ToolStripMenuItem AboutMenuItem;
-        private ToolStripMenuItem CblaRk8pgv;
-        private ToolStripMenuItem MoveDownMenuItem;
-        private ToolStripMenuItem ClearListMenuItem;
+        private ToolStripMenuItem CompressSelectedMenuItem;
+        private ToolStripMenuItem OpenInNotepadMenuItem;
+        private ToolStripMenuItem ShowInExplorerMenuItem;
+        private ToolStripMenuItem RefreshListMenuItem;
+        private ToolStripMenuItem RemoveFromListMenuItem;
+        private ToolStripMenuItem DeleteFileMenuItem;
+        private ToolStripMenuItem OpenFileMenuItem;
 
         protected override void Dispose(bool disposing)
         {
@@ -206,13 +206,13 @@ namespace cores
             this.StatusLabel = new Label();
             this.folderBrowser = new FolderBrowserDialog();
             this.fileListMenu = new ContextMenuStrip(this.components);
-            this.ClearListMenuItem = new ToolStripMenuItem();
-            this.AddFilesMenuItem = new ToolStripMenuItem();
-            this.E6FitmrI1 = new ToolStripMenuItem();
-            this.OptionsMenuItem = new ToolStripMenuItem();
-            this.CblaRk8pgv = new ToolStripMenuItem();
-            this.MoveDownMenuItem = new ToolStripMenuItem();
-            this.AboutMenuItem = new ToolStripMenuItem();
+            this.OpenFileMenuItem = new ToolStripMenuItem();
+            this.CompressSelectedMenuItem = new ToolStripMenuItem();
+            this.OpenInNotepadMenuItem = new ToolStripMenuItem();
+            this.ShowInExplorerMenuItem = new ToolStripMenuItem();
+            this.RemoveFromListMenuItem = new ToolStripMenuItem();
+            this.DeleteFileMenuItem = new ToolStripMenuItem();
+            this.RefreshListMenuItem = new ToolStripMenuItem();
             this.toolStrip.SuspendLayout();
             this.fileListMenu.SuspendLayout();
             this.SuspendLayout();
@@ -238,7 +238,7 @@ namespace cores
             this.DirectoryBox.FormattingEnabled = true;
             this.DirectoryBox.AllowDrop = true;
             this.DirectoryBox.Name = "DirectoryBox";
-            this.DirectoryBox.SelectedIndexChanged += new EventHandler(OnProcessClick);
+            this.DirectoryBox.SelectedIndexChanged += new EventHandler(OnDirectoryChanged);
             this.DirectoryBox.DrawItem += new DrawItemEventHandler(DrawComboItem);
             this.DirectoryBox.DropDown += new EventHandler(InitializeHook);
             this.DirectoryBox.MouseDown += new MouseEventHandler(IgnoreMouse);
@@ -271,23 +271,23 @@ namespace cores
             // fileListMenu
             //
             this.fileListMenu.Items.AddRange(new ToolStripItem[] {
-                this.ClearListMenuItem, this.AddFilesMenuItem, this.E6FitmrI1, this.OptionsMenuItem,
-                this.CblaRk8pgv, this.MoveDownMenuItem, this.AboutMenuItem });
+                this.OpenFileMenuItem, this.CompressSelectedMenuItem, this.OpenInNotepadMenuItem, this.ShowInExplorerMenuItem,
+                this.RemoveFromListMenuItem, this.DeleteFileMenuItem, this.RefreshListMenuItem });
             this.fileListMenu.Opening += new System.ComponentModel.CancelEventHandler(OnContextMenuOpening);
-            this.ClearListMenuItem.Text = "打开文件";
-            this.ClearListMenuItem.Click += new EventHandler(OpenSelectedFile);
-            this.AddFilesMenuItem.Text = "压缩选中文件";
-            this.AddFilesMenuItem.Click += new EventHandler(CompressFiles);
-            this.E6FitmrI1.Text = "用记事本打开";
-            this.E6FitmrI1.Click += new EventHandler(OpenSelectedFile2);
-            this.OptionsMenuItem.Text = "打开所在文件夹";
-            this.OptionsMenuItem.Click += new EventHandler(ShowInExplorer);
-            this.CblaRk8pgv.Text = "从列表中移除";
-            this.CblaRk8pgv.Click += new EventHandler(OnRemoveClick);
-            this.MoveDownMenuItem.Text = "删除文件";
-            this.MoveDownMenuItem.Click += new EventHandler(DeleteSelectedFile);
-            this.AboutMenuItem.Text = "刷新列表";
-            this.AboutMenuItem.Click += new EventHandler(ShowAboutDialog);
+            this.OpenFileMenuItem.Text = "打开文件";
+            this.OpenFileMenuItem.Click += new EventHandler(OpenSelectedFile);
+            this.CompressSelectedMenuItem.Text = "压缩选中文件";
+            this.CompressSelectedMenuItem.Click += new EventHandler(CompressFiles);
+            this.OpenInNotepadMenuItem.Text = "用记事本打开";
+            this.OpenInNotepadMenuItem.Click += new EventHandler(OpenInNotepad);
+            this.ShowInExplorerMenuItem.Text = "打开所在文件夹";
+            this.ShowInExplorerMenuItem.Click += new EventHandler(ShowInExplorer);
+            this.RemoveFromListMenuItem.Text = "从列表中移除";
+            this.RemoveFromListMenuItem.Click += new EventHandler(OnRemoveClick);
+            this.DeleteFileMenuItem.Text = "删除文件";
+            this.DeleteFileMenuItem.Click += new EventHandler(DeleteSelectedFile);
+            this.RefreshListMenuItem.Text = "刷新列表";
+            this.RefreshListMenuItem.Click += new EventHandler(OnRefreshListClick);
             //
             // progressBar, StatusLabel
             //
@@ -311,7 +311,7 @@ namespace cores
             this.Name = "frmMain";
             this.Load += new EventHandler(InitializeForm);
             this.FormClosing += new FormClosingEventHandler(SaveSettingsOnClose);
-            this.Resize += new EventHandler(OnRefreshClick);
+            this.Resize += new EventHandler(OnFormResize);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             this.fileListMenu.ResumeLayout(false);

@@ -103,14 +103,14 @@ namespace cores
         {
             ListViewItem item;
             HteapR3p8o = 0;
-            AboaVbnn8O = DirectoryBox.Text.ToString();
+            RootFolder = DirectoryBox.Text.ToString();
             PendingFiles.Clear();
             fileListView.Items.Clear();
             // An empty or missing folder leaves the list cleared and the Run button in its
             // previous state.
-            if (AboaVbnn8O != "" && Directory.Exists(AboaVbnn8O))
+            if (RootFolder != "" && Directory.Exists(RootFolder))
             {
-                CollectFiles(new DirectoryInfo(AboaVbnn8O));
+                CollectFiles(new DirectoryInfo(RootFolder));
                 if (PendingFiles.Count != 0)
                 {
                     progressBar.Value = 0;
@@ -147,8 +147,9 @@ namespace cores
         private void LoadPublishedDirectories()
         {
             DirectoryBox.Items.Clear();
-            // OpenOrCreate makes the history file exist on first run, which AddDirectoryToHistory
-            // relies on, because ReadAllLines throws if the file is missing.
+            // OpenOrCreate makes the history file exist on first run, which
+            // RemoveDirectoryFromHistory relies on, because ReadAllLines throws if the file is
+            // missing.
             FileStream stream = new FileStream(Application.StartupPath + "\\pubdir.txt", FileMode.OpenOrCreate);
             try
             {
@@ -174,7 +175,7 @@ namespace cores
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddDirectoryToHistory(string path)
+        private void RemoveDirectoryFromHistory(string path)
         {
             List<string> lines = new List<string>(File.ReadAllLines(Application.StartupPath + "\\pubdir.txt"));
             for (int i = 0; i < lines.Count; i++)
@@ -192,7 +193,7 @@ namespace cores
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OptimizeFile(string path)
+        private void SaveDirectoryToHistory(string path)
         {
             bool found = false;
             FileStream stream = new FileStream(Application.StartupPath + "\\pubdir.txt", FileMode.OpenOrCreate);
@@ -202,7 +203,7 @@ namespace cores
                 String s;
                 while ((s = str.ReadLine()) != null)
                 {
-                    // This match is case-sensitive, unlike the removal in AddDirectoryToHistory,
+                    // This match is case-sensitive, unlike the removal in RemoveDirectoryFromHistory,
                     // so a path differing only in case is appended again.
                     if (s == path)
                     {
@@ -235,7 +236,7 @@ namespace cores
             folderBrowser.Description = "小技巧：可拖放文件到主窗口下拉文件夹项，可快捷添加目录 。" + System.Environment.NewLine + "特别注意：为了防止文件丢失，要选择备用或复制后的文件夹，因为压缩优化文件操作时会修改文件内容。";
             if (folderBrowser.ShowDialog() == DialogResult.OK)
             {
-                OptimizeFile(folderBrowser.SelectedPath.ToString());
+                SaveDirectoryToHistory(folderBrowser.SelectedPath.ToString());
                 LoadPublishedDirectories();
                 progressBar.Value = 0;
                 DirectoryBox.SelectedIndex = DirectoryBox.FindString(folderBrowser.SelectedPath.ToString());
@@ -243,7 +244,7 @@ namespace cores
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnRefreshClick(Object sender, EventArgs e)
+        private void OnFormResize(Object sender, EventArgs e)
         {
             ResizeColumns();
         }
@@ -283,13 +284,13 @@ namespace cores
         {
             string[] paths = (string[])e.Data.GetData(DataFormats.FileDrop, true);
             // Only the first dropped path is kept; any others in the drop are ignored.
-            OptimizeFile(paths[0].ToString());
+            SaveDirectoryToHistory(paths[0].ToString());
             LoadPublishedDirectories();
             DirectoryBox.SelectedIndex = DirectoryBox.FindString(paths[0]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnProcessClick(Object sender, EventArgs e)
+        private void OnDirectoryChanged(Object sender, EventArgs e)
         {
             ProcessFiles();
         }

@@ -255,7 +255,7 @@ namespace cores
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ReadLine2(object reader)
+		internal static object ReadTextLine(object reader)
 		{
 			// Returns null at end of input, which is the loop's stop condition.
 			return ((TextReader)reader).ReadLine();
@@ -313,7 +313,7 @@ namespace cores
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void WriteLine2(object writer, object text)
+		internal static void WriteTextLine(object writer, object text)
 		{
 			((TextWriter)writer).WriteLine((string)text);
 		}

@@ -188,15 +188,15 @@ namespace cores
             }
         }
 
-        private void OpenSelectedFile2(object sender, EventArgs e)
+        private void OpenInNotepad(object sender, EventArgs e)
         {
             if (fileListView.SelectedItems.Count > 0)
             {
                 int index = fileListView.SelectedItems[0].Index;
-                string dir = DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text.ToString();
+                string path = DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text.ToString();
 
                 // The listed file opens in Notepad whatever its type.
-                Process.Start("notepad.exe", dir);
+                Process.Start("notepad.exe", path);
             }
         }
 
@@ -204,29 +204,29 @@ namespace cores
         {
             if (fileListView.SelectedItems.Count > 0)
             {
-                AboutMenuItem.Enabled = true;
-                AddFilesMenuItem.Enabled = true;
-                CblaRk8pgv.Enabled = true;
-                E6FitmrI1.Enabled = true;
-                OptionsMenuItem.Enabled = true;
-                MoveDownMenuItem.Enabled = true;
-                ClearListMenuItem.Enabled = true;
+                RefreshListMenuItem.Enabled = true;
+                CompressSelectedMenuItem.Enabled = true;
+                RemoveFromListMenuItem.Enabled = true;
+                OpenInNotepadMenuItem.Enabled = true;
+                ShowInExplorerMenuItem.Enabled = true;
+                DeleteFileMenuItem.Enabled = true;
+                OpenFileMenuItem.Enabled = true;
             }
             else
             {
-                AboutMenuItem.Enabled = false;
-                AddFilesMenuItem.Enabled = false;
-                CblaRk8pgv.Enabled = false;
-                E6FitmrI1.Enabled = false;
-                OptionsMenuItem.Enabled = false;
-                MoveDownMenuItem.Enabled = false;
-                ClearListMenuItem.Enabled = false;
+                RefreshListMenuItem.Enabled = false;
+                CompressSelectedMenuItem.Enabled = false;
+                RemoveFromListMenuItem.Enabled = false;
+                OpenInNotepadMenuItem.Enabled = false;
+                ShowInExplorerMenuItem.Enabled = false;
+                DeleteFileMenuItem.Enabled = false;
+                OpenFileMenuItem.Enabled = false;
             }
         }
 
-        private void ShowAboutDialog(object sender, EventArgs e)
+        private void OnRefreshListClick(object sender, EventArgs e)
         {
-            OnProcessClick(null, null);
+            OnDirectoryChanged(null, null);
         }
 
         private void DeleteSelectedFile(object sender, EventArgs e)
@@ -262,14 +262,14 @@ namespace cores
             Properties.Settings.Default.Save();
         }
 
-        private void InitializeEditHandle(object sender, EventArgs e)
+        private void InitializeListHandle(object sender, EventArgs e)
         {
-            ComboBoxInfo cbif = new ComboBoxInfo();
+            ComboBoxInfo info = new ComboBoxInfo();
             // Marshal.SizeOf gives the structure's unmanaged size, which is filled in before the
             // Win32 call reads it.
-            cbif.Index = Marshal.SizeOf(cbif);
-            GetComboBoxInfo(this.DirectoryBox.Handle, out cbif); // 重要代码段
-            editHandle = cbif.Parent;
+            info.Size = Marshal.SizeOf(info);
+            GetComboBoxInfo(this.DirectoryBox.Handle, out info); // 重要代码段
+            listHandle = info.List;
             initialized = false;
         }
 

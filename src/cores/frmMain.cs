@@ -17,14 +17,14 @@ namespace cores
 	public partial class frmMain : Form
 	{
 		public static frmMain gfrmMainDlg;
-		private string AboaVbnn8O;
+		private string RootFolder;
 		private int HteapR3p8o;
 		private List<FileInfo> PendingFiles;
 		private NativeCombo ComboHost;
-		private Dictionary<int, Rectangle> RowBounds;
-		private IntPtr editHandle;
+		private Dictionary<int, Rectangle> IconBounds;
+		private IntPtr listHandle;
 		private bool initialized;
-		private int selectedIndex;
+		private int sortColumn;
 
 		public delegate void MessageCallback(string message);
 
@@ -43,18 +43,18 @@ namespace cores
 		private static extern bool GetComboBoxInfo(IntPtr comboHandle, out ComboBoxInfo info);
 
 		/// <summary>
-		/// Windows' COMBOBOXINFO: Index is its size field, Parent the drop-down list's window.
+		/// Windows' COMBOBOXINFO: Size is the structure's size, List the drop-down list's window.
 		/// </summary>
 		[StructLayout(LayoutKind.Sequential)]
 		private struct ComboBoxInfo
 		{
-			public int Index;
+			public int Size;
 			public Rect Item;
 			public Rect Button;
 			public int ButtonState;
 			public IntPtr Combo;
 			public IntPtr Edit;
-			public IntPtr Parent;
+			public IntPtr List;
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
@@ -65,15 +65,15 @@ namespace cores
 
 		public frmMain()
 		{
-			AboaVbnn8O = "";
+			RootFolder = "";
 			PendingFiles = new List<FileInfo>();
 			ComboHost = new NativeCombo();
-			RowBounds = new Dictionary<int, Rectangle>();
+			IconBounds = new Dictionary<int, Rectangle>();
 			InitializeComponent();
 			// The check stays off as before; DealData's worker thread hands each read and update
 			// of a control to the UI thread through Invoke.
 			CheckForIllegalCrossThreadCalls = false;
-			DirectoryBox.SelectedIndexChanged += InitializeEditHandle;
+			DirectoryBox.SelectedIndexChanged += InitializeListHandle;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -382,12 +382,12 @@ namespace cores
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetControlsEnabled(bool enabled)
 		{
-			AddFilesMenuItem.Enabled = enabled;
+			CompressSelectedMenuItem.Enabled = enabled;
 			BrowseButton.Enabled = enabled;
 			RunButton.Enabled = enabled;
-			E6FitmrI1.Enabled = enabled;
-			OptionsMenuItem.Enabled = enabled;
-			AboutMenuItem.Enabled = enabled;
+			OpenInNotepadMenuItem.Enabled = enabled;
+			ShowInExplorerMenuItem.Enabled = enabled;
+			RefreshListMenuItem.Enabled = enabled;
 			fileListView.Enabled = enabled;
 			DirectoryBox.Enabled = enabled;
 		}

@@ -96,7 +96,7 @@ namespace cores.Tests
                 FormHarness.Raise(h.List, "OnColumnClick", new ColumnClickEventArgs(0));
                 Assert.Equal(new[] { "b.css", "c.txt", "a.js" }, h.Rows(0).Select(Path.GetFileName));
                 h.Row("a.js").Selected = true;
-                h.Field<ToolStripMenuItem>("CblaRk8pgv").PerformClick();
+                h.Field<ToolStripMenuItem>("RemoveFromListMenuItem").PerformClick();
 
                 CompressAll(h);
 
@@ -119,7 +119,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("wide.js").Selected = true;
 
-                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("CompressSelectedMenuItem").PerformClick();
 
                 byte[] bytes = File.ReadAllBytes(js);
                 Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes.Take(2));

@@ -23,7 +23,7 @@ namespace cores.Tests
                 h.WriteHistory(h.Root);
                 h.Start();
                 // The path the folder dialog gives, through OnBrowseClick's own steps.
-                h.Call("OptimizeFile", site);
+                h.Call("SaveDirectoryToHistory", site);
                 h.Call("LoadPublishedDirectories");
                 h.Folders.SelectedIndex = h.Folders.FindString(site);
 
@@ -67,7 +67,7 @@ namespace cores.Tests
                 h.Choose(site);
                 Assert.Equal(new[] { Rel("\\sub\\a.js") }, h.Rows(0));
 
-                h.Call("AddDirectoryToHistory", site.ToUpper());
+                h.Call("RemoveDirectoryFromHistory", site.ToUpper());
 
                 Assert.Empty(File.ReadAllLines(FormHarness.PubDirFile, Encoding.Unicode));
                 Assert.Equal(new[] { "" }, h.Folders.Items.Cast<object>().Select(i => i.ToString()));
@@ -152,7 +152,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("a.js").Selected = true;
 
-                h.Field<ToolStripMenuItem>("CblaRk8pgv").PerformClick();
+                h.Field<ToolStripMenuItem>("RemoveFromListMenuItem").PerformClick();
 
                 Assert.Equal(new[] { Rel("\\b.js") }, h.Rows(0));
                 Assert.Single(h.Field<System.Collections.Generic.List<FileInfo>>("PendingFiles"));
@@ -172,7 +172,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("b.js").Selected = true;
 
-                h.Field<ToolStripMenuItem>("MoveDownMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("DeleteFileMenuItem").PerformClick();
 
                 Assert.False(File.Exists(other));
                 Assert.True(File.Exists(file));

@@ -78,7 +78,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("a.jpg").Selected = true;
 
-                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("CompressSelectedMenuItem").PerformClick();
 
                 Assert.True(new FileInfo(jpg).Length < before);
                 Assert.Equal(before, new FileInfo(other).Length);
@@ -97,12 +97,12 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("b.png").Selected = true;
 
-                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("CompressSelectedMenuItem").PerformClick();
 
                 Assert.StartsWith("错误:", h.Row("b.png").SubItems[5].Text);
                 h.UseCoimg();
                 h.Row("broken.jpg").Selected = true;
-                h.Field<ToolStripMenuItem>("AddFilesMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("CompressSelectedMenuItem").PerformClick();
 
                 Assert.Equal("错误:图片压缩失败！", h.Row("broken.jpg").SubItems[5].Text);
                 Assert.Equal(Color.Red, h.Row("broken.jpg").ForeColor);
@@ -137,7 +137,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("a.html").Selected = true;
 
-                h.Field<ToolStripMenuItem>("E6FitmrI1").PerformClick();
+                h.Field<ToolStripMenuItem>("OpenInNotepadMenuItem").PerformClick();
 
                 Assert.Equal(page, Normal(Opened(h, args)));
             }
@@ -154,7 +154,7 @@ namespace cores.Tests
                 h.Choose(h.Root);
                 h.Row("a.css").Selected = true;
 
-                h.Field<ToolStripMenuItem>("OptionsMenuItem").PerformClick();
+                h.Field<ToolStripMenuItem>("ShowInExplorerMenuItem").PerformClick();
 
                 string opened = Opened(h, args);
                 Assert.StartsWith("/e,/select,", opened);
