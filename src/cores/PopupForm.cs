@@ -73,7 +73,7 @@ namespace cores
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PositionNearParentMiddle()
 		{
-				if (owner != null && false == owner.IsDisposed)
+				if (owner != null && !owner.IsDisposed)
 				{
 					// These are owner client coordinates converted to screen coordinates. The
 					// popup is centred horizontally and its bottom sits 70 px above the owner's

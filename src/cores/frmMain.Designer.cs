@@ -29,7 +29,7 @@ namespace cores
             }
             else
             {
-                brush = new SolidBrush(Color.FromArgb(255, 255, 255));
+                brush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(brush, e.Bounds);
                 brush.Dispose();
             }
@@ -83,7 +83,7 @@ namespace cores
         }
 
         void InitializeHook(object sender, EventArgs e) {
-            if (initialized == false)
+            if (!initialized)
             {
                 ComboHost.MouseDown += new MouseEventHandler(RemoveItemAtMouse);
                 ComboHost.AssignHandle(listHandle);
@@ -92,11 +92,11 @@ namespace cores
         }
 
         void OpenSelectedFile(object sender, EventArgs e) {
-            System.IO.FileInfo fileInfo;
+            FileInfo fileInfo;
             string path;
             if (this.fileListView.SelectedItems.Count > 0)
             {
-                path = this.DirectoryBox.Text + "\\" + this.fileListView.SelectedItems[0].SubItems[0].Text.ToString();
+                path = this.DirectoryBox.Text + "\\" + this.fileListView.SelectedItems[0].SubItems[0].Text;
 
                 fileInfo = new FileInfo(path);
                 if (fileInfo.Extension.ToLower() == ".css" || fileInfo.Extension.ToLower() == ".js")
@@ -142,12 +142,12 @@ namespace cores
             if (this.fileListView.SelectedItems.Count > 0)
             {
                 int index = this.fileListView.SelectedItems[0].Index;
-                string text = this.fileListView.Items[index].SubItems[0].Text.ToString();
+                string text = this.fileListView.Items[index].SubItems[0].Text;
                 if (text.Substring(0, 1) == "\\")
                 {
                     text = text.Substring(1, text.Length - 1);
                 }
-                string folder = this.DirectoryBox.Text.ToString();
+                string folder = this.DirectoryBox.Text;
                 if (folder.Substring(folder.Length - 1, 1) == "\\")
                 {
                     folder = folder.Substring(0, folder.Length - 1);

@@ -43,8 +43,7 @@ namespace cores
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Encoding GetEncoding()
         {
-            Encoding encoding = Encoding.UTF8;
-            return encoding;
+            return Encoding.UTF8;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +102,7 @@ namespace cores
         {
             ListViewItem item;
             HteapR3p8o = 0;
-            RootFolder = DirectoryBox.Text.ToString();
+            RootFolder = DirectoryBox.Text;
             PendingFiles.Clear();
             fileListView.Items.Clear();
             // An empty or missing folder leaves the list cleared and the Run button in its
@@ -120,7 +119,7 @@ namespace cores
                     {
                         // The file is shown by its path relative to the chosen root, cut out of its
                         // full name; the other handlers join it back onto the root.
-                        item = new ListViewItem(file.FullName.Replace(DirectoryBox.Text.ToString(), ""), 0);
+                        item = new ListViewItem(file.FullName.Replace(DirectoryBox.Text, ""), 0);
                         item.SubItems.Add(FormatSize(file.Length));
                         item.SubItems.Add("");
                         item.SubItems.Add("");
@@ -163,7 +162,7 @@ namespace cores
                 // entry.
                 if (DirectoryBox.Items.Count <= 0)
                 {
-                    DirectoryBox.Items.Add(new ComBoItem("", (Image)null));
+                    DirectoryBox.Items.Add(new ComBoItem("", null));
                 }
                 str.Close();
                 stream.Close();
@@ -182,7 +181,7 @@ namespace cores
             {
                 // Matching ignores case, so every spelling of the same path is dropped from the
                 // history.
-                if (lines[i].ToString().ToLower() == path.ToString().ToLower())
+                if (lines[i].ToLower() == path.ToLower())
                 {
                     lines.RemoveAt(i);
                     i--;
@@ -236,10 +235,10 @@ namespace cores
             folderBrowser.Description = "小技巧：可拖放文件到主窗口下拉文件夹项，可快捷添加目录 。" + System.Environment.NewLine + "特别注意：为了防止文件丢失，要选择备用或复制后的文件夹，因为压缩优化文件操作时会修改文件内容。";
             if (folderBrowser.ShowDialog() == DialogResult.OK)
             {
-                SaveDirectoryToHistory(folderBrowser.SelectedPath.ToString());
+                SaveDirectoryToHistory(folderBrowser.SelectedPath);
                 LoadPublishedDirectories();
                 progressBar.Value = 0;
-                DirectoryBox.SelectedIndex = DirectoryBox.FindString(folderBrowser.SelectedPath.ToString());
+                DirectoryBox.SelectedIndex = DirectoryBox.FindString(folderBrowser.SelectedPath);
             }
         }
 
@@ -284,7 +283,7 @@ namespace cores
         {
             string[] paths = (string[])e.Data.GetData(DataFormats.FileDrop, true);
             // Only the first dropped path is kept; any others in the drop are ignored.
-            SaveDirectoryToHistory(paths[0].ToString());
+            SaveDirectoryToHistory(paths[0]);
             LoadPublishedDirectories();
             DirectoryBox.SelectedIndex = DirectoryBox.FindString(paths[0]);
         }

@@ -28,7 +28,7 @@ namespace cores
                 ListViewItem item = fileListView.Items[index];
                 try
                 {
-                    string path = DirectoryBox.Text.ToString() + "\\" + item.SubItems[0].Text.ToString();
+                    string path = DirectoryBox.Text + "\\" + item.SubItems[0].Text;
                     item.SubItems[5].Text = "正在处理...";
                     long compressedSize = 0L;
                     FileInfo file = new FileInfo(path);
@@ -193,7 +193,7 @@ namespace cores
             if (fileListView.SelectedItems.Count > 0)
             {
                 int index = fileListView.SelectedItems[0].Index;
-                string path = DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text.ToString();
+                string path = DirectoryBox.Text + "\\" + fileListView.Items[index].SubItems[0].Text;
 
                 // The listed file opens in Notepad whatever its type.
                 Process.Start("notepad.exe", path);
@@ -237,7 +237,7 @@ namespace cores
                 return;
             }
             int index = fileListView.SelectedItems[0].Index;
-            string path = DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text.ToString();
+            string path = DirectoryBox.Text + "\\" + fileListView.Items[index].SubItems[0].Text;
             File.Delete(path);
             // PendingFiles keeps the rows' count. It must be trimmed at the selected index before
             // the row is removed, because removing the row first would change SelectedItems[0].
@@ -256,7 +256,7 @@ namespace cores
             if (WindowState == FormWindowState.Normal)
             {
                 Properties.Settings.Default.WindowLocation = this.Location;
-                Properties.Settings.Default.WindowSize = new Size(this.Size.Width, this.Size.Height);
+                Properties.Settings.Default.WindowSize = this.Size;
                 Properties.Settings.Default.IsSaved = true;
             }
             Properties.Settings.Default.Save();

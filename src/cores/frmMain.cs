@@ -181,9 +181,8 @@ namespace cores
 						ListViewItem item = null;
 						Invoke((MethodInvoker)delegate
 						{
-							fileInfo = new FileInfo(DirectoryBox.Text.ToString() + "\\" + fileListView.Items[index].SubItems[0].Text);
-							int current = index + 1;
-							StatusLabel.Text = "共有 " + PendingFiles.Count.ToString() + " 个文件！正处理第 " + current.ToString() + " 个文件...   " + fileListView.Items[index].SubItems[0].Text;
+							fileInfo = new FileInfo(DirectoryBox.Text + "\\" + fileListView.Items[index].SubItems[0].Text);
+							StatusLabel.Text = "共有 " + PendingFiles.Count.ToString() + " 个文件！正处理第 " + (index + 1).ToString() + " 个文件...   " + fileListView.Items[index].SubItems[0].Text;
 						});
 						FileInfo target = new FileInfo(fileInfo.FullName);
 						if (!Directory.Exists(target.DirectoryName))
@@ -375,8 +374,7 @@ namespace cores
 				// exception.
 				SetControlsEnabled(true);
 			});
-			string text = "资源压缩完成！";
-			Invoke(new MessageCallback(ShowMessage), new object[1] { text });
+			Invoke(new MessageCallback(ShowMessage), new object[1] { "资源压缩完成！" });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -407,12 +405,12 @@ namespace cores
 			int width = fileListView.Width;
 			// The first column takes half the width less 20 pixels, and the other five take a
 			// tenth each.
-			fileListView.Columns[0].Width = (int)((double)width * 0.5 - 20.0);
-			fileListView.Columns[1].Width = (int)((double)width * 0.1);
-			fileListView.Columns[2].Width = (int)((double)width * 0.1);
-			fileListView.Columns[3].Width = (int)((double)width * 0.1);
-			fileListView.Columns[4].Width = (int)((double)width * 0.1);
-			fileListView.Columns[5].Width = (int)((double)width * 0.1);
+			fileListView.Columns[0].Width = (int)(width * 0.5 - 20.0);
+			fileListView.Columns[1].Width = (int)(width * 0.1);
+			fileListView.Columns[2].Width = (int)(width * 0.1);
+			fileListView.Columns[3].Width = (int)(width * 0.1);
+			fileListView.Columns[4].Width = (int)(width * 0.1);
+			fileListView.Columns[5].Width = (int)(width * 0.1);
 		}
 	}
 }
