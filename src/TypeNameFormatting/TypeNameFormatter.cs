@@ -9,7 +9,7 @@ namespace TypeNameFormatting {
         private TypeNameFormatter() {
             // Construction is delegated entirely to this call. The constructor is private, so
             // instances come only from inside the class.
-            QVWJFy8ZqhbqIjIGgbg(this);
+            InitializeInstance(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -87,7 +87,7 @@ namespace TypeNameFormatting {
             AppendString(builder, GetMemberName(property));
             // The index parameters of a plain property form an empty array, so the text ends in
             // "[]". An indexer lists its parameters inside the brackets.
-            AppendString(builder, WrapParameters('[', GetIndexParameters2(property), ']'));
+            AppendString(builder, WrapParameters('[', GetIndexParameters(property), ']'));
 
             return builder.ToString();
         }
@@ -126,13 +126,13 @@ namespace TypeNameFormatting {
             // subclasses of MethodBase. Any other MemberInfo, such as an event or a nested type,
             // gets the "[unknown: ...]" text.
             if (member is PropertyInfo)
-                return (string)FormatPropertySignature((PropertyInfo)member);
+                return (string)FormatPropertySignature(member);
             if (member is FieldInfo)
-                return (string)FormatFieldSignature((FieldInfo)member);
+                return (string)FormatFieldSignature(member);
             if (member is ConstructorInfo)
-                return (string)FormatConstructorSignature((ConstructorInfo)member);
+                return (string)FormatConstructorSignature(member);
             if (member is MethodInfo)
-                return (string)FormatMethodSignature((MethodInfo)member);
+                return (string)FormatMethodSignature(member);
 
             return (string)ConcatThree("[unknown: ", member.GetType().FullName, "]");
         }
@@ -200,7 +200,7 @@ namespace TypeNameFormatting {
         internal static bool IsParamArray(object parameter) {
             // A non-null first matching attribute means the parameter was declared params.
             ParamArrayAttribute attribute = (ParamArrayAttribute)GetParameterAttribute(GetTypeFromHandle(typeof(ParamArrayAttribute).TypeHandle), parameter);
-            return (attribute != null);
+            return attribute != null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -316,7 +316,7 @@ namespace TypeNameFormatting {
         internal static object GetFirstTypeAttribute(Type type, Type attributeType) {
             // Lookups include inherited attributes (inherit = true). When several attributes
             // match, the first one in the array returned by GetCustomAttributes is taken.
-            object[] attributes = ((object[])GetMemberAttributes(type, attributeType, true));
+            object[] attributes = (object[])GetMemberAttributes(type, attributeType, true);
             if (attributes.Length < 1)
                 return null;
 
@@ -329,7 +329,7 @@ namespace TypeNameFormatting {
 
             // Unlike the Type-based overload above, member can be any MemberInfo. This is the
             // member's own attribute lookup, not its declaring type's.
-            object[] attributes = ((object[])GetMemberAttributes(member, attributeType, true));
+            object[] attributes = (object[])GetMemberAttributes(member, attributeType, true);
             if (attributes.Length > 0)
                 attribute = attributes[0];
 
@@ -414,7 +414,7 @@ namespace TypeNameFormatting {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetIndexParameters2(object property) {
+        internal static object GetIndexParameters(object property) {
             return ((PropertyInfo)property).GetIndexParameters();
         }
 

@@ -18,21 +18,21 @@ namespace EcmaScript.NET
 		private ObjToIntMap stringIdMap;
 		private ObjArray literalList;
 
-		private static object sa(object a) => throw new NotSupportedException();
-		private static object o3v2lGGoMRxiMqykwU1(object a, object b, object c) => throw new NotSupportedException();
-		private static object wDqwwrGfTul6p4Tjb4I(string a, string b) => throw new NotSupportedException();
-		private static object t5K64wGEJ3TSGlrUhqf(double a) => throw new NotSupportedException();
-		private sbyte[] uL5sd0kGA(int a) => throw new NotSupportedException();
-		private static void TgbFZHGqyEBANCSZsh0(object a, int b) => throw new NotSupportedException();
-		private static bool qf(int a) => throw new NotSupportedException();
-		private static bool FeXRg50h5(int a) => throw new NotSupportedException();
-		private static bool Z6GmpNw4l(int a) => throw new NotSupportedException();
-		private static void qq(object a) => throw new NotSupportedException();
-		private void QVMKqINl5() => throw new NotSupportedException();
-		private static int TmjLRxJDh(int a) => throw new NotSupportedException();
-		private static object PIraXO2NQ(int a) => throw new NotSupportedException();
-		private static int n9CYMAkVF(object a, int b) => throw new NotSupportedException();
-		private static int cZRZZqyOD(object a, int b) => throw new NotSupportedException();
+		private static object ConvertToString(object a) => throw new NotSupportedException();
+		private static object AddObjectOperands(object a, object b, object c) => throw new NotSupportedException();
+		private static object ConcatStrings(string a, string b) => throw new NotSupportedException();
+		private static object NumberToString(double a) => throw new NotSupportedException();
+		private sbyte[] GrowCodeBuffer(int a) => throw new NotSupportedException();
+		private static void NotifyInstructionCount(object a, int b) => throw new NotSupportedException();
+		private static bool HasCodeFlag(int a) => throw new NotSupportedException();
+		private static bool HasIntFlag(int a) => throw new NotSupportedException();
+		private static bool HasTokenFlag(int a) => throw new NotSupportedException();
+		private static void HandleNode(object a) => throw new NotSupportedException();
+		private void Finish() => throw new NotSupportedException();
+		private static int LookupTokenCode(int a) => throw new NotSupportedException();
+		private static object LookupTokenName(int a) => throw new NotSupportedException();
+		private static int LookupIndex(object a, int b) => throw new NotSupportedException();
+		private static int LookupSlot(object a, int b) => throw new NotSupportedException();
 		private static int ReadIndexedValue(object a, int b) => throw new NotSupportedException();
 		private static void HandleLongCall(object a, object b, object c, object d, object e, int f, int g, object h, object i, object j) => throw new NotSupportedException();
 		private static object HandleTripleCall(object a, object b, object c) => throw new NotSupportedException();
@@ -52,17 +52,17 @@ namespace EcmaScript.NET
 
 	internal class InterpreterData
 	{
-		internal object a3rXYwZ1r;
+		internal object codeBytes;
 	}
 
 	public class Context
 	{
 		public enum Versions { }
-		internal int AyOiWVses, amy;
+		internal int instructionCount, instructionThreshold;
 		public static Context CurrentContext => throw new NotSupportedException();
 		internal static object CodeBug() => throw new NotSupportedException();
 		internal static object ReportRuntimeError(string a, string b, int c, string d, int e) => throw new NotSupportedException();
-		internal object yVLceoH7c() => throw new NotSupportedException();
+		internal object GetValue() => throw new NotSupportedException();
 	}
 
 	public class CompilerEnvirons
@@ -130,14 +130,14 @@ namespace EcmaScript.NET
 
 	public class Decompiler
 	{
-		internal object lFwNuhvIr() => throw new NotSupportedException();
-		internal int PIraXO2NQ(int a) => throw new NotSupportedException();
-		internal void QVMKqINl5(string a) => throw new NotSupportedException();
-		internal void pi(int a) => throw new NotSupportedException();
-		internal void pj(string a) => throw new NotSupportedException();
-		internal int Z6GmpNw4l(int a) => throw new NotSupportedException();
-		internal void n4ylcSulE(double a) => throw new NotSupportedException();
-		internal void n8e7MpRP0(string a, string b) => throw new NotSupportedException();
+		internal object GetSource() => throw new NotSupportedException();
+		internal int GetOffset(int a) => throw new NotSupportedException();
+		internal void WriteName(string a) => throw new NotSupportedException();
+		internal void EmitToken(int a) => throw new NotSupportedException();
+		internal void AppendLine(string a) => throw new NotSupportedException();
+		internal int ReadCode(int a) => throw new NotSupportedException();
+		internal void WriteNumber(double a) => throw new NotSupportedException();
+		internal void WritePair(string a, string b) => throw new NotSupportedException();
 	}
 
 	public class Token
@@ -213,8 +213,8 @@ namespace EcmaScript.NET
 	public class ScriptRuntime
 	{
 		public static readonly object[] EmptyArgs;
-		internal static object EP62DXLIc(object a) => throw new NotSupportedException();
-		internal static object adn(double a) => throw new NotSupportedException();
+		internal static object ToValue(object a) => throw new NotSupportedException();
+		internal static object WrapNumber(double a) => throw new NotSupportedException();
 		public static void initFunction(Context a, IScriptable b, BuiltinFunction c, int d, bool e) => throw new NotSupportedException();
 		public static bool hasTopCall(Context a) => throw new NotSupportedException();
 		public static object DoTopCall(ICallable a, Context b, IScriptable c, IScriptable d, object[] e) => throw new NotSupportedException();

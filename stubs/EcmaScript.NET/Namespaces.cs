@@ -35,47 +35,47 @@ namespace EcmaScript.NET.Ast
 
 	internal interface INodeFactory
 	{
-		void agv(Node node);
-		void e0PmbnuXd(ScriptOrFnNode script, Node body);
-		void k94uQWwew(Node first, Node second, Node third);
-		Node agw(Node node, int value);
-		Node agx(string name, Node first, Node second, int value);
-		Node agy(int kind);
-		Node agz(FunctionNode function, int first, Node statements, int second);
-		Node aha(Node first, Node second, Node third);
-		Node ahc(ObjArray array);
-		Node ahe(int nodeType, Node left, Node right);
-		Node AJPWfNksE(Node node, int value);
-		Node cSakBuKdG(string name);
-		Node fj2Ldx6u9(Node condition, Node ifTrue, Node ifFalse);
-		Node FLnZOQNBt(int nodeType, Node node);
-		Node FuHhNsKiv(Node node, int value);
-		Node GByMjqZaL(Node first, Node second, Node third, int value);
-		Node gHfeg4mQy(int nodeType, bool flag, Node node);
-		Node gO70ALE1b(Node node, int value);
-		Node H9FdANEVv(Node first, Node second);
-		Node h9nEggb3b(int kind);
-		Node HJNvOIR3t(Node first, Node second, Node third, int value);
-		Node HOrTCLnie(Node first, Node second, int value);
-		Node HsFyRrCDx(Node operand, int value);
-		Node ixOtd4tHg(Node first, Node second, int value);
-		Node J4P38MhWv(ObjArray array, int value);
-		Node jmR1C8FJK(string text);
-		Node K1Rxk4FOZ(Node first, Node second, Node third, Node fourth, Node fifth);
-		Node KjjNN82jY(Node first, Node second, Node third);
-		Node lLIAM50TE(int nodeType, Node node);
-		Node M774ZYmsv(int nodeType, Node left, Node right);
-		Node ntc2XrqZ1(int kind);
-		Node QIEraIt73(Node node);
-		Node qJaoqGkFe(Node node, int value);
-		Node qV0HfATYo(Node first, Node second, Node third, Node fourth, bool flag);
-		Node r8qI76het(int value);
-		Node RbLJv6rgv(int index);
-		Node SStgQRXw5(double number);
-		Node v69O31yDr(Node node, int value);
-		Node y82jGTvIQ(Node node, string name, Node second, int value);
-		Node y9Vbn02NV(Node node, string first, string second, int value);
-		Node yVLceoH7c(string name);
+		void AddStatement(Node node);
+		void AttachToScript(ScriptOrFnNode script, Node body);
+		void CreateIf(Node first, Node second, Node third);
+		Node CreateLabel(Node node, int value);
+		Node CreateVarDeclaration(string name, Node first, Node second, int value);
+		Node CreateConstant(int kind);
+		Node CreateFunction(FunctionNode function, int first, Node statements, int second);
+		Node CreateCall(Node first, Node second, Node third);
+		Node CreateBlockFromList(ObjArray array);
+		Node CreateBinary(int nodeType, Node left, Node right);
+		Node CreateBreak(Node node, int value);
+		Node CreateName(string name);
+		Node CreateConditional(Node condition, Node ifTrue, Node ifFalse);
+		Node CreateTypeOf(int nodeType, Node node);
+		Node CreateWith(Node node, int value);
+		Node CreateSwitch(Node first, Node second, Node third, int value);
+		Node CreateGroup(int nodeType, bool flag, Node node);
+		Node CreateNew(Node node, int value);
+		Node CreateCompoundAssign(Node first, Node second);
+		Node CreateLiteral(int kind);
+		Node CreateTernary(Node first, Node second, Node third, int value);
+		Node CreateBlock(Node first, Node second, int value);
+		Node CreateUnary(Node operand, int value);
+		Node CreateIndex(Node first, Node second, int value);
+		Node CreateArgumentList(ObjArray array, int value);
+		Node CreateString(string text);
+		Node CreateTry(Node first, Node second, Node third, Node fourth, Node fifth);
+		Node CreateLoop(Node first, Node second, Node third);
+		Node CreateExpression(int nodeType, Node node);
+		Node CreateInfix(int nodeType, Node left, Node right);
+		Node CreateNodeOfKind(int kind);
+		Node CreateThrow(Node node);
+		Node CreateMember(Node node, int value);
+		Node CreateForLoop(Node first, Node second, Node third, Node fourth, bool flag);
+		Node GetChild(int value);
+		Node GetNodeByIndex(int index);
+		Node CreateNumber(double number);
+		Node CreateReturn(Node node, int value);
+		Node CreateLabeled(Node node, string name, Node second, int value);
+		Node CreateProperty(Node node, string first, string second, int value);
+		Node LookupName(string name);
 	}
 }
 
@@ -83,11 +83,11 @@ namespace EcmaScript.NET.Scanning
 {
 	internal interface ITokenStream
 	{
-		int GByMjqZaL();
-		bool alo();
-		int HOrTCLnie();
-		double qi8QHa3VR();
-		void alr(int token);
+		int GetTokenType();
+		bool HasMoreTokens();
+		int ReadNextToken();
+		double ReadNumber();
+		void PushBackToken(int token);
 	}
 }
 
@@ -95,8 +95,8 @@ namespace EcmaScript.NET.Helpers
 {
 	internal static class HelperCalls
 	{
-		internal static object c1baIkDoC(object a, object b) => throw new NotSupportedException();
-		internal static object e0PmbnuXd(object a, object b, object c, object d) => throw new NotSupportedException();
+		internal static object Add(object a, object b) => throw new NotSupportedException();
+		internal static object InvokeCall(object a, object b, object c, object d) => throw new NotSupportedException();
 		internal static object Forward(object a, object b, object c, int d) => throw new NotSupportedException();
 	}
 }
@@ -105,6 +105,6 @@ namespace TypeNameFormatting
 {
 	internal sealed partial class TypeNameFormatter
 	{
-		private static void QVWJFy8ZqhbqIjIGgbg(TypeNameFormatter a) { }
+		private static void InitializeInstance(TypeNameFormatter a) { }
 	}
 }

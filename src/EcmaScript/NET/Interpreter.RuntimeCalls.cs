@@ -579,7 +579,7 @@ namespace EcmaScript.NET {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object EnterScope(object first, object second, int start, int count)
+        internal static object GetArguments(object first, object second, int start, int count)
         {
             return CollectArguments(first, second, start, count);
         }
@@ -744,7 +744,7 @@ namespace EcmaScript.NET {
     
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetEnumeration2(object source, object context, bool enumValues)
+        internal static object GetEnumeration(object source, object context, bool enumValues)
         {
             return ((Enumeration.EnumerationSource)source).GetEnumeration((Context)context, enumValues);
         }
@@ -884,7 +884,7 @@ namespace EcmaScript.NET {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void OnDebuggerStatement2(object frame, object context)
+        internal static void NotifyDebuggerStatement(object frame, object context)
         {
             ((DebugFrame)frame).OnDebuggerStatement((Context)context);
         }
@@ -894,7 +894,7 @@ namespace EcmaScript.NET {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void OnLineChange2(object frame, object context, int lineNumber)
+        internal static void NotifyLineChange(object frame, object context, int lineNumber)
         {
             ((DebugFrame)frame).OnLineChange((Context)context, lineNumber);
         }
@@ -911,7 +911,7 @@ namespace EcmaScript.NET {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void OnExceptionThrown2(object frame, object context, object exception)
+        internal static void NotifyExceptionThrown(object frame, object context, object exception)
         {
             ((DebugFrame)frame).OnExceptionThrown((Context)context, (Exception)exception);
         }

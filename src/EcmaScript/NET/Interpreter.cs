@@ -45,19 +45,19 @@ namespace EcmaScript.NET
                 // object path rather than plain concatenation.
                 if (lhs is IScriptable || rhs is IScriptable) 
                 {
-                    stack[c] = o3v2lGGoMRxiMqykwU1(lhs, rhs, d);
+                    stack[c] = AddObjectOperands(lhs, rhs, d);
                 }
                 else if (lhs is string) 
                 {
                     string left = (string)lhs;
-                    string right = (string)sa(rhs);
-                    stack[c] = wDqwwrGfTul6p4Tjb4I(left, right);
+                    string right = (string)ConvertToString(rhs);
+                    stack[c] = ConcatStrings(left, right);
                 }
                 else if (rhs is string) 
                 {
-                    string left = (string)sa(lhs);
+                    string left = (string)ConvertToString(lhs);
                     string right = (string)rhs;
-                    stack[c] = wDqwwrGfTul6p4Tjb4I(left, right);
+                    stack[c] = ConcatStrings(left, right);
                 }
                 else 
                 {
@@ -76,28 +76,28 @@ namespace EcmaScript.NET
             {
                 // The double is boxed back into an object for the object path. The swap then
                 // restores the original left-to-right order.
-                rhs = (object)number;
+                rhs = number;
                 if (!leftRightOrder) 
                 {
                     object temp = lhs;
                     lhs = rhs;
                     rhs = temp;
                 }
-                stack[c] = o3v2lGGoMRxiMqykwU1(lhs, rhs, d);
+                stack[c] = AddObjectOperands(lhs, rhs, d);
             }
             else if (lhs is string) 
             {
                 string text = (string)lhs;
-                string numberText = (string)t5K64wGEJ3TSGlrUhqf(number);
+                string numberText = (string)NumberToString(number);
                 // Operand order matters for text. With text "px" and number 3, this gives "px3"
                 // when the number was on the right and "3px" when it was on the left.
                 if (leftRightOrder) 
                 {
-                    stack[c] = wDqwwrGfTul6p4Tjb4I(text, numberText);
+                    stack[c] = ConcatStrings(text, numberText);
                 }
                 else 
                 {
-                    stack[c] = wDqwwrGfTul6p4Tjb4I(numberText, text);
+                    stack[c] = ConcatStrings(numberText, text);
                 }
             }
             else 
@@ -113,12 +113,12 @@ namespace EcmaScript.NET
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddGotoOp(int v)
         {
-            sbyte[] bArray = (sbyte[])interpreterData.a3rXYwZ1r;
+            sbyte[] bArray = (sbyte[])interpreterData.codeBytes;
             int N = programCounter;
             // A jump takes three bytes from N: one for the opcode and two for the offset.
             if (N + 3 > bArray.Length) 
             {
-                bArray = uL5sd0kGA(3);
+                bArray = GrowCodeBuffer(3);
             }
             // The cast keeps only the low 8 bits, so v must lie in -128..127 to round-trip.
             bArray[N] = (sbyte)v;
@@ -141,7 +141,7 @@ namespace EcmaScript.NET
                 // contains DoubleMark.
                 if (value == UniqueTag.DoubleMark) 
                 {
-                    value = (double)((double[])b)[c + i];
+                    value = ((double[])b)[c + i];
                 }
                 result[i] = value;
             }
@@ -154,14 +154,14 @@ namespace EcmaScript.NET
             Interpreter.ExecutionFrame frame = (Interpreter.ExecutionFrame)b;
             // The running count grows by the difference of the two frame fields plus c, on every
             // call.
-            cx.AyOiWVses = cx.AyOiWVses + (frame.flO8tllUb - frame.VbcGQEdtK + c);
+            cx.instructionCount = cx.instructionCount + (frame.flO8tllUb - frame.VbcGQEdtK + c);
             // The test is strictly greater, so reaching the limit exactly does not trigger it. The
             // count is reset only after the call returns, so an exception thrown there leaves the
             // total in place.
-            if (cx.AyOiWVses > cx.amy) 
+            if (cx.instructionCount > cx.instructionThreshold) 
             {
-                TgbFZHGqyEBANCSZsh0(a, cx.AyOiWVses);
-                cx.AyOiWVses = 0;
+                NotifyInstructionCount(a, cx.instructionCount);
+                cx.instructionCount = 0;
             }
         }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -177,11 +177,11 @@ namespace EcmaScript.NET
         /// member access. NoInlining keeps every wrapper as a separate call.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool TestCodeFlag(int a) { return qf(a); }
+        internal static bool TestCodeFlag(int a) { return HasCodeFlag(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object IntToText(int a) { return Convert.ToString(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CheckIntFlag(int a) { return FeXRg50h5(a); }
+        internal static bool CheckIntFlag(int a) { return HasIntFlag(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object TokenName(int token) { return Token.name(token); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -189,7 +189,7 @@ namespace EcmaScript.NET
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool AlwaysFalse() { return false; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsTokenFlag(int a) { return Z6GmpNw4l(a); }
+        internal static bool IsTokenFlag(int a) { return HasTokenFlag(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConsoleOut() { return Console.Out; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -206,9 +206,9 @@ namespace EcmaScript.NET
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetSourceName(object a) { return ((ScriptOrFnNode)a).SourceName; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object AddValues(object a, object b) { return Helpers.HelperCalls.c1baIkDoC(a, b); }
+        internal static object AddValues(object a, object b) { return Helpers.HelperCalls.Add(a, b); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object InvokeScriptCall(object a, object b, object c, object d) { return Helpers.HelperCalls.e0PmbnuXd(a, b, c, d); }
+        internal static object InvokeScriptCall(object a, object b, object c, object d) { return Helpers.HelperCalls.InvokeCall(a, b, c, d); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetFunctionType(object a) { return ((FunctionNode)a).FunctionType; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -259,17 +259,17 @@ namespace EcmaScript.NET
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ToObjectArray(object a) { return ((ObjArray)a).ToArray(); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ProcessNode(object a) { qq(a); }
+        internal static void ProcessNode(object a) { HandleNode(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetFunctionCount(object a) { return ((ScriptOrFnNode)a).FunctionCount; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void FinishInterpreter(object a) { ((Interpreter)a).QVMKqINl5(); }
+        internal static void FinishInterpreter(object a) { ((Interpreter)a).Finish(); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetRegexpCount(object a) { return ((ScriptOrFnNode)a).RegexpCount; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetCurrentContext() { return Context.CurrentContext; }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetContextValue(object a) { return ((Context)a).yVLceoH7c(); }
+        internal static object GetContextValue(object a) { return ((Context)a).GetValue(); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetRegexpString(object a, int index) { return ((ScriptOrFnNode)a).getRegexpString(index); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,12 +331,12 @@ namespace EcmaScript.NET
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void WriteText(object a, object b) { ((TextWriter)a).Write((string)b); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int ResolveTokenCode(int a) { return TmjLRxJDh(a); }
+        internal static int ResolveTokenCode(int a) { return LookupTokenCode(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ResolveTokenName(int a) { return PIraXO2NQ(a); }
+        internal static object ResolveTokenName(int a) { return LookupTokenName(a); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int ResolveIndex(object a, int b) { return n9CYMAkVF(a, b); }
+        internal static int ResolveIndex(object a, int b) { return LookupIndex(a, b); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int ResolveSlot(object a, int b) { return cZRZZqyOD(a, b); }
+        internal static int ResolveSlot(object a, int b) { return LookupSlot(a, b); }
     }
 }
