@@ -202,8 +202,9 @@ namespace cores
                 String s;
                 while ((s = str.ReadLine()) != null)
                 {
-                    // This match is case-sensitive, unlike the removal in RemoveDirectoryFromHistory,
-                    // so a path differing only in case is appended again.
+                    // This match is case-sensitive, unlike the removal in
+                    // RemoveDirectoryFromHistory, so a path differing only in case is appended
+                    // again.
                     if (s == path)
                     {
                         found = true;
